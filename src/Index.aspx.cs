@@ -223,7 +223,7 @@ public partial class Page_HomeIndex : System.Web.UI.Page
             //操作描述
             otModel.OperationDescription = "首页欢迎词，状态：更改。";
             otModel.OperationResult = "更改";
-            otModel.OperationType = OperationType.页面操作.ToString(); ;
+            otModel.OperationType = OperationType.页面操作.ToString();
 
             otDAL.Add(otModel);
             scope.Complete();
